@@ -14,6 +14,9 @@ namespace ChoirMusic
 {
     public partial class Choir : Script
     {
+        WaveFileReader s;
+        WaveChannel32 wc;
+        DirectSoundOut player;
         public Choir() 
         {
             // Create settings.ini if none exists..
