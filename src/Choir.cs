@@ -17,6 +17,7 @@ namespace ChoirMusic
         WaveFileReader s;
         WaveChannel32 wc;
         DirectSoundOut player;
+        int PlayerHealth;
         public Choir() 
         {
             // Create settings.ini if none exists..
@@ -26,7 +27,7 @@ namespace ChoirMusic
                 Settings.SetValue("HealthAmount", "Choir Music Mod", "50");
                 Settings.Save();
             }
-            string PlayerHealth = Settings.GetValueString("HealthAmount", "Choir Music Mod", "50");
+            PlayerHealth = int.Parse(Settings.GetValueString("HealthAmount", "Choir Music Mod", "50"));
             s = new WaveFileReader(@".\Scripts\CR\CR.wav");
             // WaveChannel32 converts the wave data to 32-bit float samples for output.
             wc = new WaveChannel32(new WaveFileReader(@".\Scripts\CR\CR.wav"));
@@ -38,15 +39,16 @@ namespace ChoirMusic
 
         public void tickEvent(Object sender, EventArgs e)
         {
-            // Health of exactly 50 matches neither branch, so playback is left as it is.
-            if (Player.Character.Health < 50)
+            // Health at the setting matches neither branch, so playback is left as it is.
+            if (Player.Character.Health < PlayerHealth)
             {
                 player.Init(wc); 
                 player.Play();   
             }
-            if (Player.Character.Health > 50)
+            if (Player.Character.Health > PlayerHealth)
             {
                 player.Stop(); 
+                wc.Position = 0;
                 player.Dispose();
             }
         }
