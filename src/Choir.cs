@@ -17,7 +17,7 @@ namespace ChoirMusic
         WaveFileReader s;
         WaveChannel32 wc;
         DirectSoundOut player;
-        int PlayerHealth;
+        int healthAmount;
         public Choir() 
         {
             // Create settings.ini if none exists..
@@ -27,7 +27,7 @@ namespace ChoirMusic
                 Settings.SetValue("HealthAmount", "Choir Music Mod", "50");
                 Settings.Save();
             }
-            PlayerHealth = int.Parse(Settings.GetValueString("HealthAmount", "Choir Music Mod", "50"));
+            healthAmount = int.Parse(Settings.GetValueString("HealthAmount", "Choir Music Mod", "50"));
             s = new WaveFileReader(@".\Scripts\CR\CR.wav");
             // WaveChannel32 converts the wave data to 32-bit float samples for output.
             wc = new WaveChannel32(new WaveFileReader(@".\Scripts\CR\CR.wav"));
@@ -40,12 +40,12 @@ namespace ChoirMusic
         public void tickEvent(Object sender, EventArgs e)
         {
             // Health at the setting matches neither branch, so playback is left as it is.
-            if (Player.Character.Health < PlayerHealth)
+            if (Player.Character.Health < healthAmount)
             {
                 player.Init(wc); 
                 player.Play();   
             }
-            if (Player.Character.Health > PlayerHealth)
+            if (Player.Character.Health > healthAmount)
             {
                 player.Stop(); 
                 wc.Position = 0;
