@@ -14,7 +14,7 @@ namespace ChoirMusic
 {
     public partial class Choir : Script
     {
-        WaveFileReader s;
+        WaveFileReader reader;
         WaveChannel32 wc;
         DirectSoundOut player;
         int healthAmount;
@@ -28,7 +28,7 @@ namespace ChoirMusic
                 Settings.Save();
             }
             healthAmount = int.Parse(Settings.GetValueString("HealthAmount", "Choir Music Mod", "50"));
-            s = new WaveFileReader(@".\Scripts\CR\CR.wav");
+            reader = new WaveFileReader(@".\Scripts\CR\CR.wav");
             // WaveChannel32 converts the wave data to 32-bit float samples for output.
             wc = new WaveChannel32(new WaveFileReader(@".\Scripts\CR\CR.wav"));
             player = new DirectSoundOut();
